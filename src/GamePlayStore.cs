@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GamePlayStore : MonoBehaviour
+{
+    public Text moneyText;
+}

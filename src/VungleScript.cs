@@ -1,0 +1,5 @@
+public static class VungleScript
+{
+    public static string vunglePlacementID = "REWARDED";
+    public static bool rewardedAd;
+}

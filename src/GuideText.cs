@@ -34,9 +34,8 @@ public class GuideText : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            // This condition is false only when all three flags are set, so most points that react
-            // to the vehicle also react to the player on foot.
-            if (!isPassengerPoint || !isPassengerDrop || !isWeaoponPickUpPoint)
+            // Passenger pickup, passenger drop and weapon pickup points are left to the vehicle.
+            if (!isPassengerPoint && !isPassengerDrop && !isWeaoponPickUpPoint)
             {
                 mapIcon.HideItem();
                 guidController.btnSkip.SetActive(true);

@@ -16,6 +16,7 @@ public class NavmeshController : MonoBehaviour {
         
         h_animator = GetComponent<Animator>();
         agent = GetComponent<NavMeshAgent>();
+        player = GameObject.FindGameObjectWithTag("Player").transform;
         if (agent.desiredVelocity.magnitude < 0.1f)
         {
             // use this random position to set a new target position

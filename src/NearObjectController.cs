@@ -65,9 +65,9 @@ public class NearObjectController : MonoBehaviour
             if (nearObjects [i].enabled)
             {
                 nearObjects [i].RunOnFire();
-                // Removing at i moves the next item into index i, and the loop then skips it.
-                // Characters that were missed get picked up on a later 0.2 s scan.
+                // Removing at i moves the next item into index i, so i steps back to reach it.
                 nearObjects.RemoveAt (i);
+                i--;
 
             }
         }
@@ -81,6 +81,7 @@ public class NearObjectController : MonoBehaviour
             {
                 nearObjects [i].RunOnFire();
                 nearObjects.RemoveAt (i);
+                i--;
 
             }
         }

@@ -136,15 +136,11 @@ public class ObjectSelection : MonoBehaviour
 
     public void Buy()
     {
-        // This check is strict, so coins equal to the price are not enough. With 500 coins and a
-        // price of 500 the buy is refused.
-        if (price [index] < Data.Instance.GetCoins())
+        // Coins equal to the price are enough.
+        if (price [index] <= Data.Instance.GetCoins())
         {
-            int t_Purchase = Data.Instance.GetPurchasedPlayer();
-            // The purchased count only goes up by one, so characters are bought in order. Buying
-            // index 2 when 0 is the highest owned unlocks only 1.
-            t_Purchase++;
-            Data.Instance.SetPurchasedPlayer(t_Purchase);
+            // The character paid for is recorded as the highest owned.
+            Data.Instance.SetPurchasedPlayer(index);
             int t_Coins = Data.Instance.GetCoins();
             t_Coins -= price [index];
             Data.Instance.SetCoins(t_Coins);

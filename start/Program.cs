@@ -42,7 +42,9 @@ public static class Program
                 return "ran " + n + " frames; scene " + Engine.sceneName;
             case "load" when w.Length == 2 && Engine.scenes.ContainsKey(w[1]):
                 Engine.Load(w[1]);
-                return "loaded " + w[1];
+                // The scene's first frame runs before any input, as in Unity.
+                Engine.Step();
+                return "loaded " + w[1] + " and ran its first frame";
             case "flag" when w.Length == 3 && typeof(GlobalConstant).GetField(w[1]) is FieldInfo f:
                 f.SetValue(null, Convert.ChangeType(w[2], f.FieldType));
                 return w[1] + " = " + f.GetValue(null);

@@ -24,7 +24,7 @@ public abstract class Play
         AppLovin.shown = 0;
         Vungle.available = false;
         Vungle.played = null;
-        Run("load " + scene, "frames 1");
+        Run("load " + scene);
     }
 
     protected static string Run(params string[] lines)

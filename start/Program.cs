@@ -46,7 +46,8 @@ public static class Program
                 Engine.Step();
                 return "loaded " + w[1] + " and ran its first frame";
             case "flag" when w.Length == 3 && typeof(GlobalConstant).GetField(w[1]) is FieldInfo f:
-                f.SetValue(null, Convert.ChangeType(w[2], f.FieldType));
+                try { f.SetValue(null, Convert.ChangeType(w[2], f.FieldType)); }
+                catch (FormatException) { return w[2] + " is not a " + f.FieldType.Name; }
                 return w[1] + " = " + f.GetValue(null);
             case "show" when w.Length == 2 && go != null:
                 return Show(go);

@@ -33,7 +33,7 @@ public static class Program
     public static string Run(string line)
     {
         var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        var go = w.Length > 1 ? Engine.objects.FirstOrDefault(o => o.name == w[1]) : null;
+        var go = w.Length > 1 ? Named(w[1]) : null;
         var command = w.FirstOrDefault();
         switch (command)
         {
@@ -52,7 +52,7 @@ public static class Program
             case "show" when w.Length == 2 && go != null:
                 return Show(go);
             case "send" when (w.Length == 3 || w.Length == 4) && go != null:
-                var other = w.Length == 4 ? Engine.objects.FirstOrDefault(o => o.name == w[3]) : null;
+                var other = w.Length == 4 ? Named(w[3]) : null;
                 var collider = other?.GetComponent<Collider>();
                 var own = go.GetComponent<Collider>();
                 // The engine sends nothing to an inactive object, nor a trigger message across a disabled collider.
@@ -64,6 +64,12 @@ public static class Program
                 return "sent " + w[2] + " to " + w[1];
         }
         return go == null && w.Length > 1 && (command == "show" || command == "send") ? "no object named " + w[1] : "unknown line: " + line;
+    }
+
+    /// <summary>The object of that name in the loaded scene, active or not.</summary>
+    public static GameObject Named(string name)
+    {
+        return Engine.objects.FirstOrDefault(o => o.name == name);
     }
 
     static string Show(GameObject go)
@@ -85,7 +91,6 @@ public static class Program
 
     static string Value(object v)
     {
-        if (v is Component c) return c.gameObject.name;
         if (v is UnityEngine.Object o) return o.name;
         if (v is IEnumerable e && !(v is string)) return "[" + string.Join(", ", e.Cast<object>().Select(Value)) + "]";
         return v == null ? "null" : v.ToString();

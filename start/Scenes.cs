@@ -130,18 +130,10 @@ public static class Scenes
         pizzaShop.isPizzaShop = true;
         Point("Point1", 10f, Point("Point2", 20f, pizzaShop, money: true)).gameObject.SetActive(true);
 
-        var enemy = New("Enemy", x: -10f);
-        enemy.AddComponent<CapsuleCollider>();
-        enemy.AddComponent<Animator>();
-        enemy.AddComponent<NavMeshAgent>();
-        enemy.AddComponent<NavmeshController>();
+        Walker("Enemy", -10f, 0f).AddComponent<NavmeshController>();
         foreach (var (name, x) in new[] { ("Pedestrian1", 5f), ("Pedestrian2", -5f), ("Pedestrian3", 100f) })
         {
-            var walker = New(name, x: x, z: 5f);
-            walker.AddComponent<CapsuleCollider>();
-            walker.AddComponent<Animator>();
-            walker.AddComponent<NavMeshAgent>();
-            walker.AddComponent<AICharacterControl>();
+            Walker(name, x, 5f).AddComponent<AICharacterControl>();
         }
         foreach (var tag in new[] { "EnemyfightingOrgan", "healthBag", "money", "GunShopingPoint" })
         {
@@ -151,6 +143,15 @@ public static class Scenes
         look.target = player.transform;
         look.transform.position = new Vector3(3f, 2f, 3f);
         New<MoveBetweenPoints>("MoveBetweenPoints").transform.position = new Vector3(5f, 0f, 0f);
+    }
+
+    static GameObject Walker(string name, float x, float z)
+    {
+        var walker = New(name, x: x, z: z);
+        walker.AddComponent<CapsuleCollider>();
+        walker.AddComponent<Animator>();
+        walker.AddComponent<NavMeshAgent>();
+        return walker;
     }
 
     static GuideText Point(string name, float z, GuideText next, bool money = false, bool fadeScreen = false)

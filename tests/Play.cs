@@ -36,7 +36,9 @@ public abstract class Play
 
     protected static GameObject Obj(string name)
     {
-        return Engine.objects.First(o => o.name == name);
+        var named = Program.Named(name);
+        Assert.NotNull(named);
+        return named;
     }
 
     protected static T Get<T>(string name)

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public virtual string name { get; set; }
         internal bool destroyed;
 
         public static void Destroy(Object obj, float t = 0f)
@@ -22,7 +22,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            return Engine.ActiveComponents().OfType<T>().FirstOrDefault();
         }
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
@@ -86,6 +86,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject;
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
@@ -152,7 +153,7 @@ namespace UnityEngine
 
         public static void Step()
         {
-            var live = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            var live = ActiveComponents().OfType<MonoBehaviour>().ToList();
             foreach (var b in live.Where(b => !b.awoken)) { b.awoken = true; b.Call("Awake"); }
             foreach (var b in live)
             {
@@ -169,6 +170,12 @@ namespace UnityEngine
                 if (t.owner == null || !t.owner.destroyed) t.run();
             }
             if (pendingScene != null) Load(pendingScene);
+        }
+
+        /// <summary>The components of active objects, enabled or not.</summary>
+        internal static IEnumerable<Component> ActiveComponents()
+        {
+            return objects.Where(o => o.activeSelf).SelectMany(o => o.components);
         }
 
         internal static void After(float seconds, Object owner, System.Action run)

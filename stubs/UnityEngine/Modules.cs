@@ -21,7 +21,7 @@ namespace UnityEngine
         /// <summary>Enabled colliders of active objects whose position lies within radius.</summary>
         public static Collider[] OverlapSphere(Vector3 position, float radius)
         {
-            return Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<Collider>()
+            return Engine.ActiveComponents().OfType<Collider>()
                 .Where(c => c.enabled && (c.transform.position - position).magnitude <= radius).ToArray();
         }
     }

@@ -18,7 +18,7 @@ public class MoveBetweenPoints : MonoBehaviour
             transform.Translate(-Vector2.right * 0.1f);
 
         }
-        if (transform.position.x == -4f)
+        if (transform.position.x <= -4f)
         {
             transform.Translate(Vector2.right * 0.1f);
         }

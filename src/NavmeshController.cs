@@ -34,8 +34,11 @@ public class NavmeshController : MonoBehaviour {
             {
                 return;
             }
-            // This return value is not used, so the destination does not change here.
-            RandomNavmeshLocation(20);
+            // On reaching its destination it takes a new random one.
+            if (agent.remainingDistance < 0.5f)
+            {
+                agent.SetDestination(RandomNavmeshLocation(20));
+            }
         }
     }
     void OnTriggerEnter(Collider other)

@@ -145,11 +145,16 @@ public class GamePlayTests : Play
     }
 
     [Fact]
-    public void TheEnemyWalksToANavMeshPointThenChasesWhenKickedDuringAnAttack()
+    public void TheEnemyWalksToNavMeshPointsThenChasesWhenKickedDuringAnAttack()
     {
         var agent = Get<NavMeshAgent>("Enemy");
-        Assert.Equal(0f, agent.destination.y);
-        Assert.InRange((agent.destination - Obj("Enemy").transform.position).magnitude, 0f, 10f);
+        var first = agent.destination;
+        Assert.Equal(0f, first.y);
+        Assert.InRange((first - Obj("Enemy").transform.position).magnitude, 0f, 10f);
+        Obj("Enemy").transform.position = first;
+        Run("frames 1");
+        Assert.NotEqual(first, agent.destination);
+        Assert.InRange((agent.destination - first).magnitude, 0f, 20f);
         Run("send Enemy OnTriggerEnter PlayerFoot");
         Assert.False(Get<Animator>("Enemy").parameters.ContainsKey("isAttack"));
         Obj("Player").transform.position = new Vector3(2f, 0f, 3f);

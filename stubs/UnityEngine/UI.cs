@@ -37,6 +37,8 @@ namespace UnityEngine.AI
         public Vector3 destination;
         public bool pathPending;
         public Vector3 desiredVelocity;
+        /// <summary>Straight-line distance to the destination; the stand-in's agents do not walk.</summary>
+        public float remainingDistance { get { return (destination - transform.position).magnitude; } }
         public bool SetDestination(Vector3 target) { destination = target; return true; }
     }
 
